@@ -1,0 +1,59 @@
+using UnityEngine;
+
+public class Chapter : MonoBehaviour
+{
+	public GameObject chara;
+	public GameObject[] objs;
+	public Sprite[] imgs;
+	public Sprite[] cgSprite;
+	public string[] story;
+	public GameObject cg;
+	public GameObject img;
+
+	public string N;
+
+	public Chapter()
+	{
+		N = "媽";
+	}
+
+	public virtual void Awake()
+	{
+		AddStory ();
+		Game.ui.Invoke().st = story;
+	}
+
+	public virtual void AddCharacter()
+	{
+		GameObject chara_text = (GameObject)Instantiate (chara);
+	}
+
+	public virtual void AddCharacter(bool black)
+	{
+		GameObject chara_text = (GameObject)Instantiate (chara);
+		chara_text.GetComponent<Character>().SetTransSprite();
+	}
+
+	public virtual void SpawnObj(int i)
+	{
+		GameObject obj_text = (GameObject)Instantiate (objs [i]);
+	} 
+
+	public virtual void SpawnCG(int i)
+	{
+		GameObject i_text = (GameObject)Instantiate (cg);
+		CGGroup cgs = i_text.GetComponent<CGGroup>();
+		cgs.Init(cgSprite[i]);
+	}
+
+	public virtual void SpawnImage(int i)
+	{
+		GameObject i_text = (GameObject)Instantiate (img);
+		SpriteRenderer image = i_text.GetComponentInChildren<SpriteRenderer> ();
+		image.sprite = imgs [i];
+	}
+
+	public virtual void AddStory(){}
+
+	public virtual void SetTag(string s){}
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public enum	MapState {Unknown, Incomplete, Complete};
+
+public class SpriteFadeOut : MonoBehaviour {
+	private float speed;
+
+	public	SpriteFadeOut () {
+		speed = 0.05f;
+	}
+	public	void	Update () {
+		GetComponent<SpriteRenderer>().color -= new Color(0, 0, 0, speed);
+		if (GetComponent<SpriteRenderer>().color.a <= 0)
+			Destroy(gameObject);
+	}
+}

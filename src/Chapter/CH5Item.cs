@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class CH5Item : MonoBehaviour {
+
+	public string T;
+
+	public void OnMouseUpAsButton () 
+	{
+		Game.ui.Invoke().Talk(T);
+		Destroy(transform.parent.gameObject);
+	}
+}

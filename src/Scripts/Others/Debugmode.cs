@@ -1,0 +1,11 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Debugmode : MonoBehaviour
+{
+	public GameObject b;
+
+	public virtual void OnMouseDown(){
+		b.SendMessage("DebugMode");
+	}
+}
