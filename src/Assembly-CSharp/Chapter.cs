@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 public class Chapter : MonoBehaviour
 {
@@ -56,4 +57,16 @@ public class Chapter : MonoBehaviour
 	public virtual void AddStory(){}
 
 	public virtual void SetTag(string s){}
+
+	public virtual void Start(){}
+
+	public virtual void End(){}
+
+	public virtual void Coll(){}
+
+	public virtual void Background(){}
+
+	public virtual void Dead(){}
+
+	public virtual IEnumerator Black(){ yield break; }
 }

@@ -14,16 +14,16 @@ public class CH1 : Chapter
 		if (first){
 			AddCharacter();
 			if (T!=string.Empty){
-				Game.ui.Talk(T);
+				Game.ui().Talk(T);
 				T=string.Empty;
 			}
 			if (Game.ch>1){
-				Game.chara.SetTransSprite();
+				Game.chara().SetTransSprite();
 				End();
 			}
 		}
 		else {first=true;}
-		if (collapse){Game.chara.SetTransSprite();}
+		if (collapse){Game.chara().SetTransSprite();}
 	}
 
 	public override void AddStory() { story=new string[]{ 	"#1-1",					//1:首先是老媽
@@ -144,7 +144,7 @@ public class CH1 : Chapter
 		{
 			story=new string[] {":貴婦就要有貴婦的優雅。",
 								"/~1"};
-			Game.ui.st=story;
+			Game.ui().st=story;
 			Game.ID=0;
 		}
 		

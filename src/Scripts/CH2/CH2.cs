@@ -13,14 +13,14 @@ public class CH2 : Chapter
 	{	
 		AddCharacter();
 		if (Game.ch>2){
-			Game.chara.SetTransSprite();
+			Game.chara().SetTransSprite();
 			End();
 		}
 		else if (T!=string.Empty){
-			Game.ui.Talk(T);
+			Game.ui().Talk(T);
 			T=string.Empty;
 		}
-		if (collapse){Game.chara.SetTransSprite();}
+		if (collapse){Game.chara().SetTransSprite();}
 	}
 
 	public override void AddStory() { story=new string[]{ 	"#1-1",				//1
@@ -257,7 +257,7 @@ public class CH2 : Chapter
 		{
 			story=new string[] {":拎北謀錢，槌哩母。 <color=#3366cc>譯#老子沒錢，去找你媽。",
 								"/~2"};
-			Game.ui.st=story;
+			Game.ui().st=story;
 			Game.ID=0;
 		}
 		

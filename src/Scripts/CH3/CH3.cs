@@ -15,7 +15,7 @@ public class CH3 : Chapter
 	{	
 		scene.sprite=bgImage[bg];
 		if (T!=string.Empty){
-			Game.ui.Talk(T);
+			Game.ui().Talk(T);
 			T=string.Empty;
 		}
 	}

@@ -40,7 +40,7 @@ public class CH4K : Chapter
 
 	public override IEnumerator Black()
 	{
-		Game.chara.Black();
+		Game.chara().Black();
 		GetComponent<AudioSource>().Stop();
 		while (bg.color.a>0)
 		{

@@ -24,7 +24,7 @@ public class TransformerAnimation : MonoBehaviour
 	}
 
 	public virtual void End(){
-		Game.chapter.SpawnCG(0);
+		Game.chapter().SpawnCG(0);
 		Destroy(gameObject);
 	}
 }

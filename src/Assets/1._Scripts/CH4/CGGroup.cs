@@ -31,8 +31,8 @@ public class CGGroup : MonoBehaviour
 	{
 		yield return new WaitForSeconds(2.5f);
 		Game.ID++;
-		Game.ui.Talk();
-		Game.chara.Trans();
+		Game.ui().Talk();
+		Game.chara().Trans();
 		Destroy(gameObject);
 	}
 }

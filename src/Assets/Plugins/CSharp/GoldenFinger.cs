@@ -15,6 +15,9 @@ public class GoldenFinger : MonoBehaviour {
 		Game.save().LoadEx();
 		StartCoroutine(Game.screen().FadeAndLoad("ExMap"));
 	}
+	public	void	DebugMode() {
+		Count();
+	}
 	public	void	OnMouseUp() {
 		CancelInvoke();
 	}

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public enum	MapState {Unknown, Incomplete, Complete};
+public enum	MapState {Lock, Incomplete, Complete};
 
 public class SpriteFadeOut : MonoBehaviour {
 	private float speed;

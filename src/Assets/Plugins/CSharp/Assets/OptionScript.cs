@@ -17,6 +17,19 @@ public class OptionScript : MonoBehaviour {
 			} catch (System.Exception) {}
 		}
 	}
+	public	void	ShowOption(string tag) {							// 显示选项
+		int	i = System.Array.IndexOf(story, "&" + tag) + 1;
+
+		for (int j = 0; !story[i + j].StartsWith("&"); j++) {
+			string[]	s = story[i + j].Split('@');
+			GameObject	opt = (GameObject)Instantiate(optObj);
+
+			opt.transform.parent = group.GetChild(j);
+			opt.SendMessage("SetText", s[0]);
+			opt.SendMessage("SetCommand", s[1]);
+		}
+		PlayAnimFromStart();
+	}
 	public	void	SelectObject(string num) {
 		GameObject	note = (GameObject)Instantiate(Resources.Load("Note", typeof(GameObject)));
 		note.SendMessage("LoadObjects", System.Int32.Parse(num));

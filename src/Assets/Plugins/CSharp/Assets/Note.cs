@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Note : MonoBehaviour {
+	public	void	LoadObjects(int i) {
+		Game.chapter().SpawnObj(i);
+	}
+}
