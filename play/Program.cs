@@ -14,7 +14,8 @@ Engine.loaded = name => Console.WriteLine($"== {name} ==");
 Engine.Load(0);
 Dictionary<Component, string> shown = new Dictionary<Component, string>();
 string options = "", clickable = "";
-Scenes.Run(3);
+Dictionary<string, string> calls = new Dictionary<string, string> { ["Start"] = "GameStart", ["Load"] = "GameLoad", ["True"] = "PlayTrueScene" };
+Scenes.Run(4);
 Show();
 
 for (string line; (line = Console.ReadLine()) != null && line.Trim() != "quit";) {
@@ -69,7 +70,7 @@ for (string line; (line = Console.ReadLine()) != null && line.Trim() != "quit";)
 			Console.WriteLine("? empty line, NUMBER, click/press/release NAME, call NAME METHOD [ARG], key K1 [K2], hold KEY SECONDS, tilt, wait SECONDS, quit");
 		break;
 	}
-	Scenes.Run(3);
+	Scenes.Run(4);
 	Show();
 }
 
@@ -98,6 +99,7 @@ void Show()
 		Console.Write(options = now);
 	now = string.Join(" ", Engine.objects.Where(o => o.activeInHierarchy && o.GetComponents<Component>().Any(c => c is MonoBehaviour && !(c is OptionButton || c is ButtonEffect)
 		&& (c.GetType().GetMethod("OnMouseDown") != null || c.GetType().GetMethod("OnMouseUpAsButton") != null))).Select(o => o.name));
+	now += string.Concat(Engine.objects.Where(o => o.activeInHierarchy && o.GetComponent<FunctionLibrary>()).Select(o => $"\nbutton: call {o.name} {calls[o.name]}"));
 	if (now != clickable && now != "")
 		Console.WriteLine("click: " + now);
 	clickable = now;

@@ -83,8 +83,8 @@ public static class Scenes
 		MainUI m = ui.AddComponent<MainUI>();
 		m.dia = Obj("Dialog", ui);
 		Add<Text>("Text", m.dia);
-		m.his = Obj("History", ui);
-		Add<Text>("Text", Obj("Content", m.his, rect: true));
+		m.his = Obj("HistoryPanel", ui);
+		Add<Text>("Text", Obj("History", m.his, rect: true));
 		m.his.SetActive(false);
 		Anim(Obj("Saved", ui), false, Clip("Saved", 1));
 
@@ -193,8 +193,8 @@ public static class Scenes
 		o.AddComponent<CH0>().opacity = 1;
 		o.AddComponent<AudioSource>();
 		Add<TextMesh>("Text", o);
-		Anim(o, false, Clip("Prologue", 6, (.2f, "PlaySound", null), (.5f, "SetText", "冰箱裡的布丁不見了。"),
-			(3, "SetText", "一定要找出吃掉布丁的兇手!"), (6, "Stop", null), (6, "Load", null)));
+		Anim(o, false, Clip("Prologue", 8, (.2f, "PlaySound", null), (.5f, "SetText", "冰箱裡的布丁不見了。"),
+			(4.5f, "SetText", "一定要找出吃掉布丁的兇手!"), (8, "Stop", null), (8, "Load", null)));
 	}
 
 	static void Map()

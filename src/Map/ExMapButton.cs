@@ -16,7 +16,11 @@ public class ExMapButton : MonoBehaviour {
 	}
 	
 	public void OnMouseUpAsButton () {
-		if(open)StartCoroutine(Game.screen.Invoke().FadeAndLoad(id));
+		if(open)
+		{
+			Game.ID = 0;
+			StartCoroutine(Game.screen.Invoke().FadeAndLoad(id));
+		}
 		else 
 		{
 			Game.ID = 0;

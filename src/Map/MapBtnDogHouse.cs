@@ -3,6 +3,7 @@ using UnityEngine;
 public class MapBtnDogHouse : MonoBehaviour {
 
 	public void OnMouseUpAsButton () {
+		Game.ID = 0;
 		StartCoroutine(Game.screen.Invoke().FadeAndLoad("DogHouse"));
 	}
 }
