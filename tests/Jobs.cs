@@ -10,6 +10,16 @@ public class Jobs
 
 	static SpriteRenderer Sprite(string name) { return GameObject.Find(name).GetComponentInChildren<SpriteRenderer>(); }
 
+	// The collapse stops halfway until clicked again, then its CG takes the click that goes on.
+	static void Collapse()
+	{
+		Host.NextUntil(() => GameObject.Find("Collapse"));
+		Host.Click("Collapse");
+		Assert.True(GameObject.Find("Collapse"));
+		Host.Click("Collapse");
+		Host.Click("CG");
+	}
+
 	[Fact]
 	public void Title_starts_a_new_game_shows_load_with_a_save_and_routes_by_the_endings()
 	{
@@ -125,11 +135,7 @@ public class Jobs
 		Assert.Equal("這個外賣的碗裡，裝的不就是紅燒牛肉嗎?", Host.Said);
 		Assert.False(GameObject.Find("Fridge"));
 
-		Host.NextUntil(() => GameObject.Find("Collapse"));
-		Host.Click("Collapse");
-		Assert.True(GameObject.Find("Collapse"));
-		Host.Click("Collapse");
-		Host.Click("CG");
+		Collapse();
 		Assert.True(CH1.collapse);
 		Assert.Equal(Game.chara().trans, Game.chara().GetComponentInChildren<SpriteRenderer>().sprite);
 		Assert.Equal("媽：身為一個貴婦，怎麼能去做家事呢?", Host.Said);
@@ -153,10 +159,7 @@ public class Jobs
 		Host.NextUntil(() => GameObject.Find("Complaints"));
 		Host.Click("Complaints");
 		Assert.Equal("好多張投訴單喔。", Host.Said);
-		Host.NextUntil(() => GameObject.Find("Collapse"));
-		Host.Click("Collapse");
-		Host.Click("Collapse");
-		Host.Click("CG");
+		Collapse();
 		Assert.True(CH2.collapse);
 		Host.NextUntil(() => Host.Scene == "Map");
 		Assert.Equal(3, Game.ch);
@@ -219,7 +222,13 @@ public class Jobs
 		Host.Click("Kitchen");
 		Assert.Equal("ExMap", Host.Scene);
 		Host.Click("Room");
-		Assert.Equal("5Room", Host.Scene);
+		Host.Next();
+		Assert.Equal(("5Room", "這隻狗怎在我房間?"), (Host.Scene, Host.Said));
+
+		Host.Load("ExMap");
+		Host.Click("DogHouse");
+		Host.Next();
+		Assert.Equal(("DogHouse", "這什麼噁心的東西?"), (Host.Scene, Host.Said));
 	}
 
 	[Fact]

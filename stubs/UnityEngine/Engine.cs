@@ -102,7 +102,6 @@ namespace UnityEngine
 			get { return p; }
 			set { p?.children.Remove(this); p = value; value?.children.Add(this); }
 		}
-		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int i) { return children[i]; }
 		public Transform Find(string n) { return children.FirstOrDefault(c => c.gameObject.name == n); }
 		public void Translate(Vector3 v) { position = position + v; }
