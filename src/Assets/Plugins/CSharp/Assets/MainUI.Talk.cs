@@ -55,11 +55,13 @@ public partial class MainUI : MonoBehaviour {
 			s = Game.chapter().N + "：" + s.Substring(1);
 		if (chara)
 			chara.Bright(speak);
+		StopCoroutine("Print");
+		StopPrint();
 		fullText = s;
 		tPrint = true;
 		AddHistory(s);
 		Game.ID++;
-		StartCoroutine(Print());
+		StartCoroutine("Print");
 	}
 
 	public	IEnumerator	Print() {
