@@ -52,8 +52,9 @@ for (string line; (line = Console.ReadLine()) != null && line.Trim() != "quit";)
 		Input.held.Clear();
 		break;
 	case "hold":
-		Input.held.Add(Enum.Parse<KeyCode>(w[1]));
-		Input.down.Add(Enum.Parse<KeyCode>(w[1]));
+		KeyCode key = Enum.Parse<KeyCode>(w[1]);
+		Input.held.Add(key);
+		Input.down.Add(key);
 		Scenes.Run(float.Parse(w[2]));
 		Input.held.Clear();
 		break;

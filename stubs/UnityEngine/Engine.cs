@@ -232,7 +232,7 @@ namespace UnityEngine
 					Send(b, "Start", new object[0]);
 				}
 			foreach (MonoBehaviour b in Live<MonoBehaviour>())
-				if (b.enabled && b.gameObject.activeInHierarchy)
+				if (b.enabled)
 					Send(b, "Update", new object[0]);
 			foreach (Co c in cos.ToArray())
 				if (!c.done && Alive(c.owner) && c.frame < frame && Time.time >= c.at - 1e-4f)
