@@ -53,7 +53,7 @@ public class CH6 : Chapter {
 	public virtual void Branch()
 	{
 		string layout = Game.deadEnd?"6-Dead":"6-2";
-		Game.ui.Invoke().Talk(layout);
+		Game.ui().Talk(layout);
 	}
 
 	public virtual IEnumerator Fade()

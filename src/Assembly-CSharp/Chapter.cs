@@ -21,7 +21,7 @@ public class Chapter : MonoBehaviour
 	public virtual void Awake()
 	{
 		AddStory ();
-		Game.ui.Invoke().st = story;
+		Game.ui().st = story;
 	}
 
 	public virtual void AddCharacter()

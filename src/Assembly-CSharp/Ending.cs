@@ -13,10 +13,10 @@ public class Ending : MonoBehaviour {
 	{
 		if (!GetComponent<Animation>().isPlaying)
 		{
-			StartCoroutine(Game.screen.Invoke().FadeAndLoad(0));
-			Game.save.Invoke().LoadEnding();
+			StartCoroutine(Game.screen().FadeAndLoad(0));
+			Game.save().LoadEnding();
 			Game.ending = Game.ending | (1 << ((id-1) & 31));
-			Game.save.Invoke().SaveEnding();
+			Game.save().SaveEnding();
 			if(GameObject.Find ("SoundSP")) Destroy (GameObject.Find ("SoundSP"));
 			enabled = false;
 		}

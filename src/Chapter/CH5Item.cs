@@ -6,7 +6,7 @@ public class CH5Item : MonoBehaviour {
 
 	public void OnMouseUpAsButton () 
 	{
-		Game.ui.Invoke().Talk(T);
+		Game.ui().Talk(T);
 		Destroy(transform.parent.gameObject);
 	}
 }

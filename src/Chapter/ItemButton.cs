@@ -8,7 +8,7 @@ public class ItemButton : MonoBehaviour {
 
 	public void OnMouseUpAsButton () 
 	{
-		Game.ui.Invoke().Talk(T);
+		Game.ui().Talk(T);
 		GameObject o = (GameObject)Instantiate(image);
 		o.GetComponent<SpriteRenderer>().sprite = sp;
 		Destroy(transform.parent.gameObject);

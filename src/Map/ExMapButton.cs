@@ -19,7 +19,7 @@ public class ExMapButton : MonoBehaviour {
 		if(open)
 		{
 			Game.ID = 0;
-			StartCoroutine(Game.screen.Invoke().FadeAndLoad(id));
+			StartCoroutine(Game.screen().FadeAndLoad(id));
 		}
 		else 
 		{

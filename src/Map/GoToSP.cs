@@ -3,6 +3,6 @@ using UnityEngine;
 public class GoToSP : MonoBehaviour {
 
 	public void OnMouseUpAsButton () {
-		StartCoroutine(Game.screen.Invoke().FadeAndLoad("SP"));
+		StartCoroutine(Game.screen().FadeAndLoad("SP"));
 	}
 }

@@ -4,6 +4,6 @@ public class MapBtnDogHouse : MonoBehaviour {
 
 	public void OnMouseUpAsButton () {
 		Game.ID = 0;
-		StartCoroutine(Game.screen.Invoke().FadeAndLoad("DogHouse"));
+		StartCoroutine(Game.screen().FadeAndLoad("DogHouse"));
 	}
 }

@@ -17,6 +17,6 @@ public class MapButton : MonoBehaviour {
 	public void OnMouseUpAsButton () {
 		if(mode == MapState.Lock)return;
 		Game.ID = 0;
-		StartCoroutine(Game.screen.Invoke().FadeAndLoad(id+2));
+		StartCoroutine(Game.screen().FadeAndLoad(id+2));
 	}
 }
