@@ -7,7 +7,7 @@ public class CH6 : Chapter {
 
 	public GameObject sound;
 
-	public virtual void Start () 
+	public override void Start () 
 	{
 		if (Game.ID >= 3)
 		{
@@ -52,8 +52,7 @@ public class CH6 : Chapter {
 
 	public virtual void Branch()
 	{
-		string layout = Game.deadEnd?"6-Dead":"6-2";
-		Game.ui().Talk(layout);
+		Game.ui().Talk(Game.deadEnd?"6-Dead":"6-2");
 	}
 
 	public virtual IEnumerator Fade()

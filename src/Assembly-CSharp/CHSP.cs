@@ -24,7 +24,7 @@ public class CHSP : MonoBehaviour {
 	}
 
 	public void Update () {
-		if(Input.GetMouseButtonDown(0) == true)
+		if(Input.GetMouseButtonDown(0))
 			Next();
 	}
 

@@ -26,31 +26,31 @@ public class Chapter : MonoBehaviour
 
 	public virtual void AddCharacter()
 	{
-		GameObject chara_text = (GameObject)Instantiate (chara);
+		Instantiate (chara);
 	}
 
 	public virtual void AddCharacter(bool black)
 	{
-		GameObject chara_text = (GameObject)Instantiate (chara);
-		chara_text.GetComponent<Character>().SetTransSprite();
+		GameObject obj = (GameObject)Instantiate (chara);
+		obj.GetComponent<Character>().SetTransSprite();
 	}
 
 	public virtual void SpawnObj(int i)
 	{
-		GameObject obj_text = (GameObject)Instantiate (objs [i]);
+		Instantiate (objs [i]);
 	} 
 
 	public virtual void SpawnCG(int i)
 	{
-		GameObject i_text = (GameObject)Instantiate (cg);
-		CGGroup cgs = i_text.GetComponent<CGGroup>();
+		GameObject obj = (GameObject)Instantiate (cg);
+		CGGroup cgs = obj.GetComponent<CGGroup>();
 		cgs.Init(cgSprite[i]);
 	}
 
 	public virtual void SpawnImage(int i)
 	{
-		GameObject i_text = (GameObject)Instantiate (img);
-		SpriteRenderer image = i_text.GetComponentInChildren<SpriteRenderer> ();
+		GameObject obj = (GameObject)Instantiate (img);
+		SpriteRenderer image = obj.GetComponentInChildren<SpriteRenderer> ();
 		image.sprite = imgs [i];
 	}
 

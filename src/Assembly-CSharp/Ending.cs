@@ -15,7 +15,7 @@ public class Ending : MonoBehaviour {
 		{
 			StartCoroutine(Game.screen().FadeAndLoad(0));
 			Game.save().LoadEnding();
-			Game.ending = Game.ending | (1 << ((id-1) & 31));
+			Game.ending |= 1 << (id-1);
 			Game.save().SaveEnding();
 			if(GameObject.Find ("SoundSP")) Destroy (GameObject.Find ("SoundSP"));
 			enabled = false;

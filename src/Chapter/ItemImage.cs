@@ -4,9 +4,8 @@ public class ItemImage : MonoBehaviour {
 
 	public void Start () 
 	{
-		int i = 2;
 		Color c = GetComponent<SpriteRenderer>().color;
-		c.a = i;
+		c.a = 2;
 		GetComponent<SpriteRenderer>().color = c;
 	}
 

@@ -44,10 +44,9 @@ public class CH4K : Chapter
 		GetComponent<AudioSource>().Stop();
 		while (bg.color.a>0)
 		{
-			float temp=bg.color.a-0.008f;
-			Color temp2=bg.color;
-			temp2.a=temp;
-			bg.color=temp2;
+			Color c=bg.color;
+			c.a-=0.008f;
+			bg.color=c;
 			yield return null;
 		}
 	}

@@ -21,8 +21,7 @@ public class Character : MonoBehaviour
 	public virtual void Update()
 	{
 		image.color=new Color(image.color.r, image.color.g, image.color.b, image.color.a+speed);
-		float temp=Mathf.Clamp01(image.color.a);
-		image.color=new Color(image.color.r, image.color.g, image.color.b, temp);
+		image.color=new Color(image.color.r, image.color.g, image.color.b, Mathf.Clamp01(image.color.a));
 	}
 
 	public virtual void Bright(bool b)

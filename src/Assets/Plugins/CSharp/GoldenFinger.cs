@@ -21,4 +21,4 @@ public class GoldenFinger : MonoBehaviour {
 	public	void	OnMouseUp() {
 		CancelInvoke();
 	}
-};
+}

@@ -89,13 +89,13 @@ public partial class MainUI : MonoBehaviour {
 		RectTransform pos = his.GetComponentInChildren<Text>().transform.parent.GetComponent<RectTransform>();
 		
 		if (Input.touchCount == 1) {
-			float	fdx = Input.GetTouch(0).deltaPosition.y;
-			pos.anchoredPosition = new Vector2(pos.anchoredPosition.x, pos.anchoredPosition.y + fdx);
+			float	dy = Input.GetTouch(0).deltaPosition.y;
+			pos.anchoredPosition = new Vector2(pos.anchoredPosition.x, pos.anchoredPosition.y + dy);
 		}
 
 		if (Input.GetAxis("Mouse Y") != 0) {
-			float	fdx = Input.GetAxis("Mouse Y") * 50;
-			pos.anchoredPosition = new Vector2(pos.anchoredPosition.x, pos.anchoredPosition.y + fdx);
+			float	dy = Input.GetAxis("Mouse Y") * 50;
+			pos.anchoredPosition = new Vector2(pos.anchoredPosition.x, pos.anchoredPosition.y + dy);
 		}
 
 		pos.anchoredPosition = new Vector2(pos.anchoredPosition.x, Mathf.Clamp(pos.anchoredPosition.y, -1000, 0));
@@ -104,7 +104,7 @@ public partial class MainUI : MonoBehaviour {
 		if (!his)
 			return;
 		Text	text = his.GetComponentInChildren<Text>();
-		string[]	strs = text.text.Split("\n"[0]);
+		string[]	strs = text.text.Split('\n');
 
 		text.text = "";
 		if (strs.Length <= 14) {

@@ -22,9 +22,8 @@ public class ScreenUI : MonoBehaviour {
 		speed = Mathf.Abs(speed) * (b ? -1 : 1);
 	}
 	public	void	ForceFadeOut(bool b) {
-		int	a = b ? 0 : 1;
 		Color	color = black.color;
-		color.a = a;
+		color.a = b ? 0 : 1;
 		black.color = color;
 		speed = Mathf.Abs(speed) * (b ? -1 : 1);
 	}

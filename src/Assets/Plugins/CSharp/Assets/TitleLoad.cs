@@ -13,10 +13,10 @@ public class TitleLoad : MonoBehaviour {
 	
 		if (PlayerPrefs.GetString("Save") != "")
 			load.SetActive(true);
-		if (PlayerPrefs.GetInt("Over") == 0 && PlayerPrefs.GetInt("Ending") >= 8)
+		if (PlayerPrefs.GetInt("Over") == 0 && ending >= 8)
 			Application.LoadLevel("TrueTitle");
 		else {
-			if (PlayerPrefs.GetInt("Ending") >= 8)
+			if (ending >= 8)
 				startrue.SetActive(true);
 			if (ending >= 16)
 				Application.LoadLevel("TrueTitle");
